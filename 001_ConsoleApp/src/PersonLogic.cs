@@ -9,13 +9,13 @@ namespace ConsoleApp
     {
         public static void CommandPersonRead(AppDbContext db)
         {
-            // Looks up only the first person whose first name is "jane" regardless of case, so any
-            // other person is never shown; the message below also appears when people exist but
-            // none match.
-            var person = db.Persons.FirstOrDefault(x => x.FirstName.ToLower() == "jane");
+            // Looks up the first person with the given first name, regardless of case.
+            Console.Write("First name:");
+            var firstName = Console.ReadLine()?.ToLower();
+            var person = db.Persons.FirstOrDefault(x => x.FirstName.ToLower() == firstName);
             if (person == null)
             {
-                Console.WriteLine("No persons in db!");
+                Console.WriteLine("Person was not found in DB!");
             }
             else
             {
@@ -81,13 +81,12 @@ namespace ConsoleApp
             string lastName = Console.ReadLine();
             try
             {
-                // Add only tracks the new person; no SaveChanges follows here, so the count below
-                // queries the database and does not include this person until something saves.
                 db.Persons.Add(new Person()
                 {
                     FirstName = firstName,
                     LastName = lastName,
                 });
+                db.SaveChanges();
                 Console.WriteLine($"Person added. Count in db: {db.Persons.Count()}");
             }
             catch (Exception e)

@@ -15,14 +15,13 @@ namespace MenuLibrary
 
         public void DoMenu(AppDbContext db)
         {
-            // Loops until "X"; at end of input ReadLine returns null, which matches nothing, so
-            // the loop never exits.
+            // Loops until "X", or until the end of input, where GetCommand returns null.
             while (true)
             {
                 OutputMenu();
                 var command = GetCommand();    // read command
                 // "X" is checked before the item list, so an item using command X can never run.
-                if (command == "X")
+                if (command == "X" || command == null)
                 {
                     break;
                 }
