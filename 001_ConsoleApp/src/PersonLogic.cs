@@ -42,8 +42,9 @@ namespace ConsoleApp
             {
                 CommandPersonList(db);
                 Console.WriteLine("Give the ID of record to delete (0 to cancel):");
-                // Trim allows surrounding spaces, so " 0 " also cancels.
-                var deleteId = Console.ReadLine().Trim();
+                // Trim allows surrounding spaces, so " 0 " also cancels; at the end of input the
+                // line is null and counts as not a number.
+                var deleteId = Console.ReadLine()?.Trim();
                 if (deleteId != "0")
                 {
                     var recordIdDoDelete = 0;

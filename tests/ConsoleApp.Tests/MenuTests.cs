@@ -147,9 +147,9 @@ namespace ConsoleApp.Tests
 
             var jane = Jane();
             Seed(jane);
-            var output = Run($"P\nD\n 0 \nD\nabc\nD\n{jane.PersonId + 1}\n");
+            var output = Run($"P\nD\n 0 \nD\nabc\nD\n{jane.PersonId + 1}\nD\n");
 
-            Assert.Equal(1, Occurrences(output, "Please enter an number!"));
+            Assert.Equal(2, Occurrences(output, "Please enter an number!"));
             Assert.Equal(1, Occurrences(output, "ID was not found in DB!"));
             using (var db = new AppDbContext())
             {
