@@ -15,9 +15,9 @@ namespace ConsoleApp
             Console.WriteLine();
             Console.WriteLine($"Count: {db.Contacts.Count()}");
             var recordNo = 1;
-            foreach (var person in db.Contacts)
+            foreach (var contact in db.Contacts)
             {
-                Console.WriteLine($"No {recordNo} - {person}");
+                Console.WriteLine($"No {recordNo} - {contact}");
                 recordNo++;
             }
         }

@@ -47,10 +47,10 @@ namespace ConsoleApp
                 var deleteId = Console.ReadLine()?.Trim();
                 if (deleteId != "0")
                 {
-                    var recordIdDoDelete = 0;
-                    if (int.TryParse(deleteId, out recordIdDoDelete))
+                    var recordIdToDelete = 0;
+                    if (int.TryParse(deleteId, out recordIdToDelete))
                     {
-                        var personToRemove = db.Persons.FirstOrDefault(p => p.PersonId == recordIdDoDelete);
+                        var personToRemove = db.Persons.FirstOrDefault(p => p.PersonId == recordIdToDelete);
                         if (personToRemove != null)
                         {
                             // Removal is written at once by SaveChanges.

@@ -27,18 +27,18 @@ namespace MenuLibrary
                 }
                 // Commands are compared exactly after upper-casing, so items need upper-case
                 // Command values; the first match wins on duplicates.
-                var f = Items.FirstOrDefault(a => a.Command == command);     //find item
-                if (f == null)
+                var item = Items.FirstOrDefault(a => a.Command == command);     //find item
+                if (item == null)
                 {
                     Console.WriteLine("No such command!");
                 }
-                else if (f.MethodToExecute == null)
+                else if (item.MethodToExecute == null)
                 {
                     Console.WriteLine("No method assigned to delegate command!");
                 }
                 else
                 {
-                    f.MethodToExecute(db);
+                    item.MethodToExecute(db);
                 }   
             }
         }
@@ -47,11 +47,11 @@ namespace MenuLibrary
         {
             Console.WriteLine($"---- {Name} ----");
             // Items must not be null, or listing the menu throws.
-            foreach (var i in Items)
+            foreach (var item in Items)
             {
-                Console.Write(i.Command);
+                Console.Write(item.Command);
                 Console.Write(" - ");
-                Console.WriteLine(i.Value);
+                Console.WriteLine(item.Value);
             }
             Console.WriteLine($"X - return");
         }
