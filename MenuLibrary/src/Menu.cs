@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DAL;
-using MenuLibrary;
-
-
 
 namespace MenuLibrary
 {
@@ -53,7 +50,7 @@ namespace MenuLibrary
                 Console.Write(" - ");
                 Console.WriteLine(item.Value);
             }
-            Console.WriteLine($"X - return");
+            Console.WriteLine("X - return");
         }
 
         /// <summary>
